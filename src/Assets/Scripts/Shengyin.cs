@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Shengyin : MonoBehaviour {
+	
+	// Use this for initialization
+	void Awake () {
+		
+		GameObject.DontDestroyOnLoad(this.transform.gameObject);
+	}
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+} 
