@@ -20,9 +20,8 @@ public static class Engine {
 	{
 		foreach (GameObject obj in objects)
 		{
-			obj.destroyed = true;
+			obj.kept = false;
 		}
-		objects.Clear ();
 		touching.Clear ();
 		quit = Input.held = Input.lastHeld = Input.escape = Input.lastEscape = false;
 		Time.timeScale = 1;
@@ -92,14 +91,7 @@ public static class Engine {
 
 	static void Collide ()
 	{
-		List<Collider2D> colliders = new List<Collider2D> ();
-		foreach (GameObject obj in objects)
-		{
-			if (obj.activeInHierarchy && obj.GetComponent<Collider2D> () != null)
-			{
-				colliders.Add (obj.GetComponent<Collider2D> ());
-			}
-		}
+		List<Collider2D> colliders = objects.Where (obj => obj.activeInHierarchy).Select (obj => obj.GetComponent<Collider2D> ()).Where (collider => collider != null).ToList ();
 		for (int i = 0; i < colliders.Count; i++)
 		{
 			for (int j = i + 1; j < colliders.Count; j++)
