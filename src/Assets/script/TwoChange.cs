@@ -46,9 +46,9 @@ public class TwoChange : MonoBehaviour {
 	}
 
 	// 场景切换方法;
-	public static void ChanageLevel(int name){
+	public static void ChangeLevel(int level){
 		Application.CaptureScreenshot ("./snap.png");
-		Application.LoadLevel(name);
+		Application.LoadLevel(level);
 	}
 
 	void OnApplicationQuit(){
@@ -185,9 +185,9 @@ public class TwoChange : MonoBehaviour {
 		} else {
 			if (GUI.Button(new Rect(8,8,128,24),"change level")){
 				if (Application.loadedLevel==0)
-					ChanageLevel(1);
+					ChangeLevel(1);
 				else
-					ChanageLevel(0);
+					ChangeLevel(0);
 			}
 		}
 	}

@@ -45,10 +45,10 @@ public class ChangeLevelEffect : MonoBehaviour {
 		
 		return null;
 	}
-	static public void ChanageLevel(int name)
+	static public void ChangeLevel(int level)
 	{
 		Application.CaptureScreenshot("./snap.png");
-		Application.LoadLevel(name);
+		Application.LoadLevel(level);
 	}
 	void OnApplicationQuit()
 	{
@@ -225,10 +225,10 @@ public class ChangeLevelEffect : MonoBehaviour {
 		else{
 			if(GUI.Button(new Rect(8, 8, 128, 24), "change level")){
 				if(Application.loadedLevel == 0){
-					ChanageLevel(1);
+					ChangeLevel(1);
 				}
 				else{
-					ChanageLevel(0);
+					ChangeLevel(0);
 				}
 			}
 		}
