@@ -220,7 +220,7 @@ public class JobTests {
 		Program.Run ("click ShopButton.quitShop");
 		Assert.False (Shown ("shopPanl"));
 		Assert.Equal (1, Time.timeScale);
-		Assert.True (HeroTouchMove.istouchs);
+		Assert.True (HeroTouchMove.canTouch);
 	}
 
 	[Fact]

@@ -7,9 +7,9 @@ public class HeroTouchMove : MonoBehaviour {
 	private Vector3 screenPosition;
 	private Vector3 mousePositionOnScreen;
 	private Vector3 mousePositionInWorld;
-	public static bool istouchs;
+	public static bool canTouch;
 	void Start () {
-		istouchs = true;
+		canTouch = true;
 	}
 	
 	void Update () {
@@ -20,7 +20,7 @@ public class HeroTouchMove : MonoBehaviour {
 			mousePositionOnScreen = Input.mousePosition;  
 			mousePositionOnScreen.z = screenPosition.z;  
 			mousePositionInWorld = Camera.main.ScreenToWorldPoint(mousePositionOnScreen); 
-			if(istouchs == true)
+			if(canTouch == true)
 			{
 			if( mousePositionInWorld.x-transform.position.x<= 0.6)
 			{

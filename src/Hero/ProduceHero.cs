@@ -43,7 +43,7 @@ public class ProduceHero : MonoBehaviour {
 		
 		if( produceATime>= a)
 		{
-            GameObject bad = Instantiate(hero[0],new Vector3(Random.Range(-1.9f,3.4f),7.5f,0),transform.rotation) as GameObject;
+            GameObject item = Instantiate(hero[0],new Vector3(Random.Range(-1.9f,3.4f),7.5f,0),transform.rotation) as GameObject;
 			produceATime = 0;
 
             a =Random.Range(6,20);
@@ -55,8 +55,8 @@ public class ProduceHero : MonoBehaviour {
 		}
         if (produceBTime >= b)
         {
-            GameObject bad = Instantiate(hero[1], new Vector3(Random.Range(-2f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
-            bad.transform.parent = transform;
+            GameObject item = Instantiate(hero[1], new Vector3(Random.Range(-2f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
+            item.transform.parent = transform;
             produceBTime = 0;
 
             b = Random.Range(3, 10);
@@ -68,8 +68,8 @@ public class ProduceHero : MonoBehaviour {
         }
         if (produceCTime >= c)
         {
-            GameObject bad = Instantiate(hero[2], new Vector3(Random.Range(-2.1f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
-            bad.transform.parent = transform;
+            GameObject item = Instantiate(hero[2], new Vector3(Random.Range(-2.1f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
+            item.transform.parent = transform;
             produceCTime = 0;
 
             c = Random.Range(3, 4);
@@ -81,8 +81,8 @@ public class ProduceHero : MonoBehaviour {
         }
         if (produceDTime >= d)
         {
-            GameObject bad = Instantiate(hero[3], new Vector3(Random.Range(-2f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
-            bad.transform.parent = transform;
+            GameObject item = Instantiate(hero[3], new Vector3(Random.Range(-2f, 2.6f), 7.5f, 0), transform.rotation) as GameObject;
+            item.transform.parent = transform;
             produceDTime = 0;
             d = Random.Range(5, 7);
 			if(isjiasu)

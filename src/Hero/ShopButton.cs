@@ -67,7 +67,7 @@ public class ShopButton : MonoBehaviour {
 		{
 			shopPanl.SetActive (false);
 			Time.timeScale = 1;
-			HeroTouchMove.istouchs = true;
+			HeroTouchMove.canTouch = true;
 		}
 		else
 		{
@@ -80,7 +80,7 @@ public class ShopButton : MonoBehaviour {
 	{
 		shopPanl.SetActive (true);
 		Time.timeScale = 0;
-		HeroTouchMove.istouchs = false;
+		HeroTouchMove.canTouch = false;
 	}
 
 	public void buttonliveclick()

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Shengyinshengy: MonoBehaviour {
 	public GameObject obje;
-	private GameObject obj;
+	private GameObject sound;
 	
 	// Use this for initialization
 	void Start () {
-		obj = GameObject.FindGameObjectWithTag ("sound");
-		if (obj == null) 
+		sound = GameObject.FindGameObjectWithTag ("sound");
+		if (sound == null) 
 		{
-			obj = Instantiate (obje) as GameObject;
+			sound = Instantiate (obje) as GameObject;
 		}
 		PlatformConnectManager.Instance.CloseVoiceCB = guanMusic;
 		PlatformConnectManager.Instance.EnableVoiceCB = kaiMusic;
@@ -19,20 +19,20 @@ public class Shengyinshengy: MonoBehaviour {
 	void Update () {
 		if (PlayerPrefs.GetInt ("shengyin") == 1) 
 		{
-			obj.audio.Stop();
+			sound.audio.Stop();
 		}
 	}
 
 	public void kaiMusic()
 	{
 		PlayerPrefs.SetInt("shengyin",0);
-		obj.audio.Play();
+		sound.audio.Play();
 
 	}
 
 	public void guanMusic()
 	{
-		obj.audio.Stop();
+		sound.audio.Stop();
 		PlayerPrefs.SetInt("shengyin",1);
 	}
 }

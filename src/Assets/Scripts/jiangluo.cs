@@ -4,7 +4,7 @@ public class jiangluo : MonoBehaviour {
 
 	public GameObject[] golds;
 	private bool isStart;
-	private int gamename;
+	private int fallingGold;
 
 	void Start () 
 	{
@@ -15,7 +15,7 @@ public class jiangluo : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-	switch(gamename)
+	switch(fallingGold)
 	{
 	case 1:
 		golds[0].gameObject.transform.Translate(Vector3.up*-3*Time.deltaTime);
@@ -34,17 +34,17 @@ public class jiangluo : MonoBehaviour {
 	{
 		if (GUI.Button (new Rect (10, 100, 50, 50), "1")) 
 		{
-              gamename=1;
+              fallingGold=1;
 		}
 
 		if (GUI.Button (new Rect (100, 200, 50, 50), "2")) 
 		{
-			gamename=2;
+			fallingGold=2;
 		}
 
 		if (GUI.Button (new Rect (150, 300, 50, 50), "3")) 
 		{
-			gamename=3;
+			fallingGold=3;
 		}
 
 

@@ -35,10 +35,10 @@ public class TwoChange : MonoBehaviour {
 	/// <returns>returns A texture where the texture file was the source</returns>
 	public static Texture LoadTextureFromFile(string filename){
 		if (File.Exists(filename)){
-			byte[] jpgFileBytes = File.ReadAllBytes(filename);
-			if (jpgFileBytes != null){
+			byte[] texBytes = File.ReadAllBytes(filename);
+			if (texBytes != null){
 				Texture2D tex = new Texture2D(4, 4);
-				tex.LoadImage(jpgFileBytes);
+				tex.LoadImage(texBytes);
 				return tex;
 			}
 		}	
