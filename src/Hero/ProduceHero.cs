@@ -43,7 +43,7 @@ public class ProduceHero : MonoBehaviour {
 		
 		if( produceATime>= a)
 		{
-            GameObject item = Instantiate(hero[0],new Vector3(Random.Range(-1.9f,3.4f),7.5f,0),transform.rotation) as GameObject;
+            Instantiate(hero[0],new Vector3(Random.Range(-1.9f,3.4f),7.5f,0),transform.rotation);
 			produceATime = 0;
 
             a =Random.Range(6,20);

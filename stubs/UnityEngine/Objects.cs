@@ -78,11 +78,6 @@ public class GameObject : Object {
 		Engine.objects.Add (this);
 	}
 
-	public GameObject gameObject
-	{
-		get { return this; }
-	}
-
 	public AudioSource audio
 	{
 		get { return GetComponent<AudioSource> (); }

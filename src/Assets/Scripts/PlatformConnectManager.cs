@@ -30,7 +30,7 @@ public class PlatformConnectManager : MonoBehaviour {
 
     void Awake()
     {
-        GameObject.DontDestroyOnLoad(this.transform.gameObject);
+        GameObject.DontDestroyOnLoad(gameObject);
     }
 
     void Update()

@@ -5,7 +5,7 @@ public class Shengyin : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		
-		GameObject.DontDestroyOnLoad(this.transform.gameObject);
+		GameObject.DontDestroyOnLoad(gameObject);
 	}
 	void Start () {
 	

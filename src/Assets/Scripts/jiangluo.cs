@@ -18,13 +18,13 @@ public class jiangluo : MonoBehaviour {
 	switch(fallingGold)
 	{
 	case 1:
-		golds[0].gameObject.transform.Translate(Vector3.up*-3*Time.deltaTime);
+		golds[0].transform.Translate(Vector3.up*-3*Time.deltaTime);
 		break;
 	case 2:
-		golds[1].gameObject.transform.Translate(Vector3.up*-3*Time.deltaTime);
+		golds[1].transform.Translate(Vector3.up*-3*Time.deltaTime);
 		break;
 	case 3:
-		golds[2].gameObject.transform.Translate(Vector3.up*-3*Time.deltaTime);
+		golds[2].transform.Translate(Vector3.up*-3*Time.deltaTime);
 		break;
 
 	}

@@ -62,8 +62,8 @@ public class TwoChange : MonoBehaviour {
 		snap_shot = LoadTextureFromFile ("./snap.png");
 
 		if (snap_shot != null) {
-			GridSizeX = (float)Screen.width / (float)GridNoX;
-			GridSizeY = (float)Screen.height / (float)GridNoY;
+			GridSizeX = Screen.width / (float)GridNoX;
+			GridSizeY = Screen.height / (float)GridNoY;
 			in_timer = 0f;
 			EffectType type = SceneInEffect == EffectType.random ? (EffectType)Random.Range (0, (int)EffectType.random) : SceneInEffect;
 			DoEffect = new DoEffectFunction[] { DoEffectAlpha, DoEffectGrid, DoEffectMoveUp, DoEffectMoveDown, DoEffectMoveLeft, DoEffectMoveRight, DoEffectZoomIn } [(int)type];
@@ -180,7 +180,7 @@ public class TwoChange : MonoBehaviour {
 
 	void OnGUI(){
 		if (in_timer < in_time) {	// 淡入计时器小于淡入时间;
-			float rate = (float)(in_timer / in_time);
+			float rate = in_timer / in_time;
 			DoEffect (1f - rate * rate);
 		} else {
 			if (GUI.Button(new Rect(8,8,128,24),"change level")){
